@@ -96,9 +96,10 @@ public class Program
             script.RunCoroutines();
             GUI.drawn.Clear();
             Call("OnGUI");
-            if (Shown() != shown)
-                Console.WriteLine(Time.time + " s:\n" + Shown());
-            shown = Shown();
+            string now = Shown();
+            if (now != shown)
+                Console.WriteLine(Time.time + " s:\n" + now);
+            shown = now;
             Time.time += FrameTime;
         }
     }
