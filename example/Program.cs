@@ -85,7 +85,7 @@ public class Program
     {
         while (Time.time <= until && Application.loadedLevel == null)
         {
-            if (walker != null && script.GetComponent<BoxCollider>().enabled)
+            if (walker != null)
             {
                 if (Time.time == 1)
                     Call("OnTriggerEnter", walker);

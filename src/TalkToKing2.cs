@@ -46,16 +46,16 @@ public void Update ()
 bool condition = true;
 
 
-// Talking starts only once the trigger has set both showgui and part1. From then on the objective
+// Talking starts once, when the trigger has set both showgui and part1. From then on the objective
 // label stays hidden.
 if (showgui == condition)
 
 {
-      showmessage = false;
-
-		if (part1 == condition)
+		if (part1 == condition && showmessage == condition)
 
 		StartCoroutine(Part1());
+
+      showmessage = false;
 }
 }
 

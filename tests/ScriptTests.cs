@@ -50,6 +50,7 @@ public class ScriptTests
         Assert.Contains("King camera on", scene.Shown());
         Assert.DoesNotContain("Objective", scene.Shown());
         ShownFrom(scene, 2, "TalkToKing2 off");
+        Assert.Single(scene.script.waiting);
         ShownFrom(scene, 5, "ERROR #53");
         ShownFrom(scene, 13, "Please defeat");
         ShownFrom(scene, 21, "#DEATH_");
