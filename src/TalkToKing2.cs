@@ -158,7 +158,7 @@ if(other.name == "Player")
 
 {
 
-((BoxCollider)GetComponent(typeof(BoxCollider))).enabled = false;
+GetComponent<BoxCollider>().enabled = false;
 
 }
 

@@ -1,5 +1,4 @@
 // A stand-in for the Unity engine, not Unity: only what src/ and example/ call.
-using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -39,12 +38,7 @@ namespace UnityEngine
 
         public T GetComponent<T>() where T : Component
         {
-            return (T)GetComponent(typeof(T));
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return gameObject.components.Find(type.IsInstanceOfType);
+            return (T)gameObject.components.Find(component => component is T);
         }
     }
 
