@@ -43,15 +43,14 @@ public void Update ()
 
 {
 
-bool condition = true;
 
 
 // Talking starts once, when the trigger has set both showgui and part1. From then on the objective
 // label stays hidden.
-if (showgui == condition)
+if (showgui)
 
 {
-		if (part1 == condition && showmessage == condition)
+		if (part1 && showmessage)
 
 		StartCoroutine(Part1());
 
@@ -171,20 +170,18 @@ public void OnGUI()
 {
 
 
-bool condition = true;
 
 
 	GUI.skin = newSkin;
 	
 	
-	if (showmessage == condition)
+	if (showmessage)
 	{
 		GUI.Label (new Rect(10, (Screen.height - 20), 400, 300), "Objective: Talk To The King.");
 	}
 	
-	bool condition1 = true;
 	
-	if (showgui == condition1)
+	if (showgui)
 	{
 		GUI.Box (new Rect(0, 0, 300, 200), "King");
 		
@@ -212,7 +209,7 @@ bool condition = true;
 	
 	
 	// Drawn last so the full-screen image covers every other label.
-	if (showhorror == condition)
+	if (showhorror)
 	{
 		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), aTexture);
 	}

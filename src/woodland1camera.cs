@@ -19,7 +19,6 @@ public IEnumerator Start ()
 
 {
 
-bool condition = true;
 
 
 
@@ -34,7 +33,7 @@ if (showgui == false)
 
 
 	
-	if (showgui == condition)
+	if (showgui)
 
 {
 	yield return new WaitForSeconds(4);
@@ -55,13 +54,12 @@ public void OnGUI()
 
 {
 
-bool condition = true;
 
 
 	GUI.skin = newSkin;
 
 // The taunt shows for as long as showgui is set, even after the camera switch.
-if (showgui == condition)
+if (showgui)
 {
 	GUI.Box (new Rect(0, 0, 300, 100), "Jack");
 	
